@@ -125,6 +125,8 @@ namespace ArchiveLinkAPI
             int read;
             while (offset < barray.Length && (read = ResponseStream.Read(barray, offset, barray.Length - offset)) > 0)
                 offset += read;
+            // Closing gives the connection back; Mono keeps it busy until then.
+            ResponseStream.Close();
 
             // A string length is never negative, so this branch never runs and the content is
             // always decoded as UTF-8.

@@ -41,7 +41,7 @@ namespace ArchiveLinkAPI
 
         public String ArchiveLink_updateURL()
         {
-            return null;
+            return AlCommand.Url("update", Document.Repository, Document.ID, Name, "u");
         }
 
         public void Create()
@@ -78,12 +78,12 @@ namespace ArchiveLinkAPI
             if (DataFile == null)
                 throw new IOException("property datafile not set for ArchiveLinkComponent.ArchiveLink_create operation");
 
-            return null;
+            return AlCommand.Send("update", ArchiveLink_updateURL(), "PUT", File.ReadAllBytes(DataFile), ContentType);
         }
 
         public String ArchiveLink_infoURL()
         {
-            return null;
+            return AlCommand.Url("info", Document.Repository, Document.ID, Name, "r");
         }
 
         public AlCommandResult ArchiveLink_info()
@@ -93,12 +93,12 @@ namespace ArchiveLinkAPI
 
         public AlCommandResult ArchiveLink_info(String URL)
         {
-            return null;
+            return AlCommand.Send("info", URL, "GET", null, null);
         }
 
         public String ArchiveLink_getURL()
         {
-            return null;
+            return AlCommand.Url("get", Document.Repository, Document.ID, Name, "r");
         }
 
         public AlCommandResult ArchiveLink_get()
@@ -108,12 +108,12 @@ namespace ArchiveLinkAPI
 
         private AlCommandResult ArchiveLink_get(String URL)
         {
-            return null;
+            return AlCommand.Send("get", URL, "GET", null, null);
         }
 
         public String ArchiveLink_deleteURL()
         {
-            return null;
+            return AlCommand.Url("delete", Document.Repository, Document.ID, Name, "d");
         }
         public AlCommandResult ArchiveLink_delete()
         {
@@ -122,7 +122,7 @@ namespace ArchiveLinkAPI
 
         private AlCommandResult ArchiveLink_delete(String URL)
         {
-            return null;
+            return AlCommand.Send("delete", URL, "DELETE", null, null);
         }
 
 

@@ -52,8 +52,21 @@ namespace ArchiveLinkAPI
         /// </summary>
         public void Info()
         {
+            ReadComponents(AlCommand.Info(this));
+        }
+
+        /// <summary>
+        /// As Info, and each component's content is written to a temp file, its DataFile.
+        /// </summary>
+        public void DocGet()
+        {
+            ReadComponents(AlCommand.DocGet(this));
+        }
+
+        private void ReadComponents(System.IO.Stream reply)
+        {
             ComponentList.Clear();
-            MultipartFormDataParser mfp = new MultipartFormDataParser(AlCommand.Info(this));
+            MultipartFormDataParser mfp = new MultipartFormDataParser(reply);
             List<FilePart> filepartList = mfp.Files;
             if (filepartList != null && filepartList.Count > 0)
             {
@@ -64,12 +77,9 @@ namespace ArchiveLinkAPI
             }
         }
 
-        public void DocGet()
-        {
-        }
-
         public void Delete()
         {
+            AlCommand.Delete(this);
         }
 
 
