@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace GALRANIA.Common
+{
+	/// <summary>
+	/// Reads what Serializer wrote, in the same order; a stream that ends early throws.
+	/// </summary>
+	public class Deserializer : IDisposable
+	{
+		private readonly BinaryReader m_Reader;
+
+		public Deserializer(Stream input)
+		{
+			m_Reader = new BinaryReader(input, Encoding.UTF8, true);
+		}
+
+		public int ReadInt32()
+		{
+			return m_Reader.ReadInt32();
+		}
+
+		public string ReadString()
+		{
+			return m_Reader.ReadString();
+		}
+
+		public bool ReadBoolean()
+		{
+			return m_Reader.ReadBoolean();
+		}
+
+		public Guid ReadGuid()
+		{
+			return new Guid(ReadBytes(16));
+		}
+
+		public string ReadPassword()
+		{
+			return Encoding.UTF8.GetString(ProtectedData.Unprotect(ReadBytes(ReadInt32()), null, DataProtectionScope.CurrentUser));
+		}
+
+		private byte[] ReadBytes(int count)
+		{
+			byte[] data = m_Reader.ReadBytes(count);
+			if (data.Length != count)
+				throw new EndOfStreamException();
+			return data;
+		}
+
+		public void Dispose()
+		{
+			m_Reader.Dispose();
+		}
+	}
+}
