@@ -15,9 +15,16 @@ namespace Tests
     {
         static readonly FieldInfo MessageText = typeof(MessageBox).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm").GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
+        /// <summary>
+        /// The message boxes answered by the running Answer, "caption: text".
+        /// </summary>
+        public static List<string> Messages { get; } = new List<string>();
+
         public static List<string> Answer(Action action, Action<Form> onWindow = null, DialogResult reply = DialogResult.OK)
         {
-            List<string> messages = new List<string>();
+            List<string> messages = Messages;
+            messages.Clear();
+            Exception failure = null;
             HashSet<Form> seen = new HashSet<Form>();
             Timer watch = new Timer { Interval = 50 };
             watch.Tick += (s, e) =>
@@ -32,7 +39,19 @@ namespace Tests
                     else if (onWindow != null)
                     {
                         Timer once = new Timer { Interval = 1 };
-                        once.Tick += (s2, e2) => { once.Stop(); onWindow(form); };
+                        once.Tick += (s2, e2) =>
+                        {
+                            once.Stop();
+                            try
+                            {
+                                onWindow(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = failure ?? ex;
+                                form.Close();
+                            }
+                        };
                         once.Start();
                     }
                 }
@@ -46,12 +65,19 @@ namespace Tests
             {
                 watch.Stop();
             }
-            return messages;
+            if (failure != null)
+                throw new Exception("In a window: " + failure.Message, failure);
+            return new List<string>(messages);
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
         }
     }
 }

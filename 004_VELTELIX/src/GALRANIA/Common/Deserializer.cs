@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -37,9 +38,17 @@ namespace GALRANIA.Common
 			return new Guid(ReadBytes(16));
 		}
 
+		/// <summary>
+		/// Each password read, with the protected form it was read in.
+		/// </summary>
+		internal static readonly Dictionary<string, byte[]> ProtectedPasswords = new Dictionary<string, byte[]>();
+
 		public string ReadPassword()
 		{
-			return Encoding.UTF8.GetString(ProtectedData.Unprotect(ReadBytes(ReadInt32()), null, DataProtectionScope.CurrentUser));
+			byte[] data = ReadBytes(ReadInt32());
+			string password = Encoding.UTF8.GetString(ProtectedData.Unprotect(data, null, DataProtectionScope.CurrentUser));
+			ProtectedPasswords[password] = data;
+			return password;
 		}
 
 		private byte[] ReadBytes(int count)

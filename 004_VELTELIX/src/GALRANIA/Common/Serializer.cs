@@ -38,9 +38,15 @@ namespace GALRANIA.Common
 			m_Writer.Write(value.ToByteArray());
 		}
 
+		/// <summary>
+		/// A password that was read is written in the protected form it was read in, so that
+		/// unchanged settings are written as they were.
+		/// </summary>
 		public void WritePassword(string password)
 		{
-			byte[] data = ProtectedData.Protect(Encoding.UTF8.GetBytes(password ?? string.Empty), null, DataProtectionScope.CurrentUser);
+			password = password ?? string.Empty;
+			if (!Deserializer.ProtectedPasswords.TryGetValue(password, out byte[] data))
+				data = ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser);
 			m_Writer.Write(data.Length);
 			m_Writer.Write(data);
 		}
