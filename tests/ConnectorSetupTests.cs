@@ -8,37 +8,36 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using VELTELIX._3;
 using Xunit;
+using static Tests.HostFixture;
 
 namespace Tests
 {
     /// <summary>
-    /// The setup dialog as the capture host opens it, on the content server and SAP stand-ins.
+    /// The capture host stand-in running the connector on the content server and SAP stand-ins,
+    /// with a settings file and the connector's data folder in the fixture's folder.
     /// </summary>
-    public class ConnectorSetupTests : IDisposable
+    public class HostFixture : SapFixture
     {
-        readonly SapFixture sap = new SapFixture();
-        readonly string settings;
-        const string Caption = "Export Documents to SAP R/3 - 1.0.0.0 - Setup - Demonstration mode";
+        public readonly string Settings;
 
-        public ConnectorSetupTests()
+        public HostFixture()
         {
-            settings = Path.Combine(sap.Folder, "settings.bin");
+            Settings = Path.Combine(Folder, "settings.bin");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Folder, "data"));
         }
 
-        public void Dispose() => sap.Dispose();
-
-        static T Get<T>(Form form, string name) where T : Control => Ui.Find<T>(form, name);
+        public static T Get<T>(Form form, string name) where T : Control => Ui.Find<T>(form, name);
 
         /// <summary>
         /// Opens setup for a job with these index fields, handing the setup dialog to the steps.
         /// </summary>
-        void Setup(Action<Form> steps, string[] fields = null, Action<Form> onOtherWindow = null, DialogResult reply = DialogResult.OK)
+        public void Setup(Action<Form> steps, string[] fields = null, Action<Form> onOtherWindow = null, DialogResult reply = DialogResult.OK)
         {
-            Ui.Answer(() => CaptureHost.Program.Setup(new ExportConnector(), settings, fields ?? new[] { "Barcode", "Company", "Type" }),
+            Ui.Answer(() => CaptureHost.Program.Setup(new ExportConnector(), Settings, fields ?? new[] { "Barcode", "Company", "Type" }),
                 form => (form.Name == "SetupDialog" ? steps : onOtherWindow)(form), reply);
         }
 
-        static void FillConnection(Form form, string password = "secret")
+        public static void FillConnection(Form form, string password = "secret")
         {
             Get<TextEdit>(form, "txtClientNumber").Text = "800";
             Get<TextEdit>(form, "txtUserName").Text = "SCAN";
@@ -46,20 +45,67 @@ namespace Tests
             Get<TextEdit>(form, "txtSapServer").Text = "sap.test";
         }
 
-        static void FillAll(Form form)
+        public static void FillAll(Form form)
         {
             FillConnection(form);
             Get<ComboBoxEdit>(form, "lstRepository").Text = "A1";
             Get<ComboBoxEdit>(form, "lstLateBarcode").SelectedItem = "Barcode";
         }
 
+        /// <summary>
+        /// A batch folder, one document an index file text, each of one page; the second has
+        /// extraPages more.
+        /// </summary>
+        public string NewBatch(string[] indexFiles, int extraPages = 0)
+        {
+            string batch = Path.Combine(Folder, "batch" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            for (int i = 0; i < indexFiles.Length; ++i)
+            {
+                string document = Path.Combine(batch, "doc" + (i + 1).ToString("00"));
+                Directory.CreateDirectory(document);
+                File.WriteAllText(Path.Combine(document, "index.txt"), indexFiles[i]);
+                for (int page = 0; page <= (i == 1 ? extraPages : 0); ++page)
+                {
+                    using (Bitmap image = new Bitmap(400, 300))
+                    using (Graphics graphics = Graphics.FromImage(image))
+                    {
+                        graphics.Clear(Color.White);
+                        graphics.DrawString("Page " + page, SystemFonts.DefaultFont, Brushes.Black, 150, 150);
+                        image.Save(Path.Combine(document, "p" + page.ToString("000") + ".png"));
+                    }
+                }
+            }
+            return batch;
+        }
+
+        /// <summary>
+        /// Runs the export as the host does; what the host wrote, message boxes in Ui.Messages.
+        /// </summary>
+        public string Export(string batch)
+        {
+            StringWriter log = new StringWriter();
+            Ui.Answer(() => CaptureHost.Program.Export(new ExportConnector(), Settings, batch, log));
+            return log.ToString();
+        }
+    }
+
+    /// <summary>
+    /// The setup dialog as the capture host opens it.
+    /// </summary>
+    public class ConnectorSetupTests : IDisposable
+    {
+        readonly HostFixture host = new HostFixture();
+        const string Caption = "Export Documents to SAP R/3 - 1.0.0.0 - Setup - Demonstration mode";
+
+        public void Dispose() => host.Dispose();
+
         static int Tab(Form form) => Get<TabControl>(form, "tabWindow").SelectedIndex;
 
         [Fact]
         public void SettingsAreSavedAndShownAgain()
         {
-            File.WriteAllText(settings, "not settings");
-            Setup(form =>
+            File.WriteAllText(host.Settings, "not settings");
+            host.Setup(form =>
             {
                 Assert.Equal("", Get<TextEdit>(form, "txtClientNumber").Text);
                 Assert.Equal("EN", Get<ComboBoxEdit>(form, "lstLanguage").Text);
@@ -71,9 +117,9 @@ namespace Tests
                 Get<CheckEdit>(form, "checkInternalBarcode").Checked = false;
                 Ui.Click(form, "btnOK");
             });
-            Assert.DoesNotContain("secret", File.ReadAllText(settings));
+            Assert.DoesNotContain("secret", File.ReadAllText(host.Settings));
 
-            Setup(form =>
+            host.Setup(form =>
             {
                 Assert.Equal("800", Get<TextEdit>(form, "txtClientNumber").Text);
                 Assert.Equal("secret", Get<TextEdit>(form, "txtPassword").Text);
@@ -88,7 +134,7 @@ namespace Tests
         [Fact]
         public void OkChecksEachMissingValueOnItsTab()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 Assert.Equal(Caption, form.Text);
                 Ui.Click(form, "btnOK");
@@ -111,22 +157,22 @@ namespace Tests
                 Ui.Click(form, "btnOK");
             });
             Assert.Equal(3, Ui.Messages.Count);
-            Assert.True(File.Exists(settings));
+            Assert.True(File.Exists(host.Settings));
         }
 
         [Fact]
         public void CancelLeavesTheFileAsItWas()
         {
-            Setup(form => { FillAll(form); Ui.Click(form, "btnOK"); });
-            byte[] saved = File.ReadAllBytes(settings);
-            Setup(form => { Get<TextEdit>(form, "txtClientNumber").Text = "999"; Ui.Click(form, "btnCancel"); });
-            Assert.Equal(saved, File.ReadAllBytes(settings));
+            host.Setup(form => { FillAll(form); Ui.Click(form, "btnOK"); });
+            byte[] saved = File.ReadAllBytes(host.Settings);
+            host.Setup(form => { Get<TextEdit>(form, "txtClientNumber").Text = "999"; Ui.Click(form, "btnCancel"); });
+            Assert.Equal(saved, File.ReadAllBytes(host.Settings));
         }
 
         [Fact]
         public void ConnectListsTheRepositoriesOrShowsSapsMessage()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 FillConnection(form, "wrong");
                 Ui.Click(form, "btnConnect");
@@ -143,7 +189,7 @@ namespace Tests
         [Fact]
         public void SendCertificateReachesTheContentServer()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 FillConnection(form);
                 Ui.Click(form, "btnCertificate");
@@ -153,14 +199,14 @@ namespace Tests
                 Assert.Equal("Send Certificate: Certificate successfully sent.", Ui.Messages.Last());
                 Ui.Click(form, "btnCancel");
             });
-            Assert.True(File.Exists(sap.Store("A1.cer")));
+            Assert.True(File.Exists(host.Store("A1.cer")));
             Assert.Equal("Sent", AlRepository.getConfiguredRepository("A1").CertificateStatus);
         }
 
         [Fact]
         public void FileTypesComeFromTheHostsConverters()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 FillAll(form);
                 ComboBoxEdit fileType = Get<ComboBoxEdit>(form, "lstFileType");
@@ -173,13 +219,13 @@ namespace Tests
                 Assert.Equal("TIFF options: Compress the pages with LZW?", Ui.Messages.Last());
                 Ui.Click(form, "btnOK");
             }, reply: DialogResult.Yes);
-            Assert.Contains("TIFF.Compression=LZW", File.ReadAllText(settings + ".releasedata"));
+            Assert.Contains("TIFF.Compression=LZW", File.ReadAllText(host.Settings + ".releasedata"));
         }
 
         [Fact]
         public void WorkflowDocumentTypeIsWrittenWithTheFieldMenu()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 FillAll(form);
                 TextEdit documentType = Get<TextEdit>(form, "txtDocumentType");
@@ -209,7 +255,7 @@ namespace Tests
             });
 
             // Stored by position: the third field, whatever its label now.
-            Setup(form =>
+            host.Setup(form =>
             {
                 Assert.Equal("[Kind][#]", Get<TextEdit>(form, "txtDocumentType").Text);
                 Ui.Click(form, "btnCancel");
@@ -219,7 +265,7 @@ namespace Tests
         [Fact]
         public void ActivationIsRefusedAndDemonstrationModeStays()
         {
-            Setup(form =>
+            host.Setup(form =>
             {
                 Assert.True(Get<Button>(form, "btnActivate").Enabled);
                 Ui.Click(form, "btnActivate");

@@ -106,11 +106,11 @@ namespace VELTELIX._3
                 }
 
                 // The barcode check runs once for the whole batch before any document is released,
-                // so one bad barcode stops the batch. EarlyWorkflow checks barcodes against SAP as
+                // so one bad barcode stops the batch. EarlyBarcode checks barcodes against SAP as
                 // external (false) and LateBarcode as internal (true).
                 switch (m_Settings.ArchivingScenario)
                 {
-                    case ArchivingScenario.EarlyWorkflow:
+                    case ArchivingScenario.EarlyBarcode:
                         if (m_Settings.CheckExternalBarcode)
                         {
                             VerifyBarcodes(batch, false);
@@ -301,7 +301,7 @@ namespace VELTELIX._3
                 string barcode = null;
                 switch (m_Settings.ArchivingScenario)
                 {
-                    case ArchivingScenario.EarlyWorkflow:
+                    case ArchivingScenario.EarlyBarcode:
                         barcode = m_Settings.EarlyBarcode;
                         break;
 
@@ -312,7 +312,7 @@ namespace VELTELIX._3
                 // Reset on every release so that a barcode index from an earlier run is not
                 // reused.
                 m_ActiveBarcodeIndex = -1;
-                // Scenarios other than EarlyWorkflow and LateBarcode leave barcode null, and then
+                // Scenarios other than EarlyBarcode and LateBarcode leave barcode null, and then
                 // no barcode field is required.
                 if (null != barcode)
                 {
