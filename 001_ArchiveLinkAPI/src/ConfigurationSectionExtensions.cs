@@ -97,19 +97,14 @@ namespace ArchiveLinkAPI
         public static void UpdateConfiguration(AlRepository repository)
         {
             XmlDocument document = Load();
-            XmlElement section = FindSection(document, repository.Name);
-            if (section == null)
-                throw new ConfigurationErrorsException("repository " + repository.Name + " is not configured");
-            Fill(section, repository);
+            Fill(ConfiguredSection(document, repository), repository);
             document.Save(ConfigurationFile);
         }
 
         public static void DeleteConfiguration(AlRepository repository)
         {
             XmlDocument document = Load();
-            XmlElement section = FindSection(document, repository.Name);
-            if (section == null)
-                throw new ConfigurationErrorsException("repository " + repository.Name + " is not configured");
+            XmlElement section = ConfiguredSection(document, repository);
             section.ParentNode.RemoveChild(section);
             XmlNode declaration = document.SelectSingleNode("/configuration/configSections/sectionGroup[@name='" + GroupName + "']/section[@name='" + repository.Name + "']");
             declaration?.ParentNode.RemoveChild(declaration);
@@ -129,6 +124,11 @@ namespace ArchiveLinkAPI
         private static XmlElement FindSection(XmlDocument document, string name)
         {
             return document.SelectSingleNode("/configuration/" + GroupName + "/" + name) as XmlElement;
+        }
+
+        private static XmlElement ConfiguredSection(XmlDocument document, AlRepository repository)
+        {
+            return FindSection(document, repository.Name) ?? throw new ConfigurationErrorsException("repository " + repository.Name + " is not configured");
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace GALRANIA.Common
 	/// </summary>
 	public class NoNullFieldDocument : IDocument
 	{
-		private readonly IDocument m_Document;
+		protected readonly IDocument m_Document;
 
 		public NoNullFieldDocument(IDocument document)
 		{
@@ -18,7 +18,7 @@ namespace GALRANIA.Common
 
 		public int PageCount => m_Document.PageCount;
 
-		public IPage GetPage(int index)
+		public virtual IPage GetPage(int index)
 		{
 			return m_Document.GetPage(index);
 		}

@@ -5,33 +5,20 @@ using Kofax.Eclipse.Base;
 namespace GALRANIA.Common
 {
 	/// <summary>
-	/// A document whose page images carry a visible demonstration stamp.
+	/// A document whose page images carry a visible demonstration stamp; its index values are
+	/// never null.
 	/// </summary>
-	public class StampedDocument : IDocument
+	public class StampedDocument : NoNullFieldDocument
 	{
 		internal const string Stamp = "DEMONSTRATION";
 
-		private readonly IDocument m_Document;
-
-		public StampedDocument(IDocument document)
+		public StampedDocument(IDocument document) : base(document)
 		{
-			m_Document = document;
 		}
 
-		public int Number => m_Document.Number;
-
-		public int PageCount => m_Document.PageCount;
-
-		public IPage GetPage(int index)
+		public override IPage GetPage(int index)
 		{
 			return new StampedPage(m_Document.GetPage(index));
-		}
-
-		public int IndexDataCount => m_Document.IndexDataCount;
-
-		public string GetIndexDataValue(int index)
-		{
-			return m_Document.GetIndexDataValue(index);
 		}
 
 		private class StampedPage : IPage
