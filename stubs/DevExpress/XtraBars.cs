@@ -47,7 +47,7 @@ namespace DevExpress.XtraBars
 
         public void PerformClick()
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, null));
+            OnClick(null);
         }
 
         internal void OnClick(BarItemLink link)
