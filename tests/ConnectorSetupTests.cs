@@ -153,11 +153,18 @@ namespace Tests
                 Assert.Equal(1, Tab(form));
                 Assert.Same(Get<ComboBoxEdit>(form, "lstLateBarcode"), form.ActiveControl);
 
-                Get<ComboBoxEdit>(form, "lstLateBarcode").SelectedItem = "Barcode";
-                Ui.Click(form, "btnOK");
+                // The correction comes in a later turn of the dialog's message loop.
+                Timer later = new Timer { Interval = 200 };
+                later.Tick += (s, e) =>
+                {
+                    later.Stop();
+                    Get<ComboBoxEdit>(form, "lstLateBarcode").SelectedItem = "Company";
+                    Ui.Click(form, "btnOK");
+                };
+                later.Start();
             });
             Assert.Equal(3, Ui.Messages.Count);
-            Assert.True(File.Exists(host.Settings));
+            Assert.Contains("Company", File.ReadAllText(host.Settings));
         }
 
         [Fact]

@@ -310,10 +310,8 @@ namespace VELTELIX._3.Dialogs
         {
             using (new GALRANIA.Common.WaitCursor(this))
             {
-                // The result is set to OK first, and any validation failure resets it to None.
-                // This keeps the dialog open with focus on the offending field and its tab
-                // selected.
-                DialogResult = DialogResult.OK;
+                // The result stays None while the checks run, so a validation failure keeps the
+                // dialog open with focus on the offending field and its tab selected.
                 try
                 {
                     CheckConnectionSettings();
@@ -363,17 +361,18 @@ namespace VELTELIX._3.Dialogs
                 }
                 catch (Exception exception)
                 {
-                    DialogResult = DialogResult.None;
                     _ = XtraMessageBox.Show(exception.Message, "Missing information", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
-                // This warning appears only after validation has passed, and it does not change
-                // the dialog result.
+                // This warning appears only after validation has passed; the result is set to OK
+                // once it is dismissed.
                 if (Log)
                 {
                     _ = XtraMessageBox.Show(string.Format("Logging is enabled.\r\n\r\nThe communication information will be saved in:\r\n{0}\r\n\r\nThis option should only be used temporarily during testing.\r\n\r\nDo you want to continue?", ExportConnector.LogDirectory), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 }
+
+                DialogResult = DialogResult.OK;
             }
         }
 
