@@ -110,7 +110,9 @@ namespace Tests
         public void InfoReadsTheComponentHeaders()
         {
             AlDocument document = AlRepository.getConfiguredRepository("A1").GetDocument(cs.Create("II*\0 tiff", "tif").ID);
-            document.Info();
+            // More reads than the two connections a process keeps to one server.
+            for (int read = 0; read < 3; ++read)
+                document.Info();
             AlComponent data = Assert.Single(document.Components);
             Assert.Equal("data", data.Name);
             Assert.Equal("image/tiff", data.ContentType);

@@ -67,6 +67,7 @@ namespace ArchiveLinkAPI
         {
             ComponentList.Clear();
             MultipartFormDataParser mfp = new MultipartFormDataParser(reply);
+            reply.Close();
             List<FilePart> filepartList = mfp.Files;
             if (filepartList != null && filepartList.Count > 0)
             {
