@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -6,6 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GALRANIA.Common;
+using Kofax.Eclipse.Base;
+using VELTELIX._3;
 using Xunit;
 using static Tests.HostFixture;
 
@@ -114,12 +117,32 @@ namespace Tests
 
             host.Export(host.NewBatch(new[] { Index("MISSING"), Index("") }));
             Assert.StartsWith("Unmatched barcode: No matching barcode in SAP for any document.", Ui.Messages.Single());
+
+            // A host that numbers the batch's documents from 0.
+            ExportConnector connector = new ExportConnector();
+            using (Stream settings = File.OpenRead(host.Settings))
+                connector.DeserializeSettings(settings);
+            CaptureHost.Batch batch = new CaptureHost.Batch(host.NewBatch(new[] { Index("OPEN1"), Index("MISSING") }));
+            connector.StartRelease(CaptureHost.Program.Exporters, batch.IndexFields, new Dictionary<string, string>(), CaptureHost.Program.Application);
+            Exception failure = Record.Exception(() => Ui.Answer(() => connector.StartBatch(new NumberedFromZero(batch))));
+            connector.EndRelease(null, ReleaseResult.Failed);
+            Assert.StartsWith(" No matching barcode exists in SAP for documents: 1.", failure.Message);
         }
 
         [Fact]
         public void LogCommunicationWritesALogFile()
         {
-            host.Setup(form => { FillAll(form); Get<CheckEdit>(form, "chkLog").Checked = true; Ui.Click(form, "btnOK"); });
+            host.Setup(form =>
+            {
+                FillAll(form);
+                Get<CheckEdit>(form, "chkLog").Checked = true;
+                Ui.Click(form, "btnOK");
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Ui.Click(form, "btnCancel");
+            }, reply: DialogResult.No);
+            Assert.DoesNotContain("SCAN", File.ReadAllText(host.Settings));
+
+            host.Setup(form => { FillAll(form); Get<CheckEdit>(form, "chkLog").Checked = true; Ui.Click(form, "btnOK"); }, reply: DialogResult.Yes);
             string logDirectory = Utilities.GetSpecialName(Utilities.SpecialName.ExportLogDirectory, "ERP Documents");
             Assert.StartsWith("Export Documents to SAP R/3 - 1.0.0.0 - Setup - Demonstration mode: Logging is enabled.\r\n\r\nThe communication information will be saved in:\r\n" + logDirectory, Ui.Messages.Single());
 
@@ -129,5 +152,20 @@ namespace Tests
             Assert.Contains("(INFO): ConnectionOpen: 0", log);
             Assert.Contains("(INFO): DocumentBarcodeSend: barcode OPEN1, document ", log);
         }
+    }
+
+    /// <summary>
+    /// A batch whose documents are numbered from 0.
+    /// </summary>
+    class NumberedFromZero : IBatch
+    {
+        readonly IBatch m_Batch;
+
+        public NumberedFromZero(IBatch batch) => m_Batch = batch;
+
+        public string Name => m_Batch.Name;
+        public int DocumentCount => m_Batch.DocumentCount;
+        public int FirstDocumentNumber => 0;
+        public IDocument GetDocument(int number) => m_Batch.GetDocument(number + m_Batch.FirstDocumentNumber);
     }
 }

@@ -281,7 +281,9 @@ namespace VELTELIX._3
                 // down still leaves it open, and it is only closed by EndRelease.
                 TempDirectory.Open(StringId, 709999999);
 
-                //get exporter corresponding to selected file type
+                //get exporter corresponding to selected file type; reset on every release so that the
+                //converter of an earlier run is not reused
+                m_FileTypeConverter = null;
                 foreach (IExporter exporter in exporters)
                 {
                     // The first exporter whose Id matches is used; if that exporter is not an
@@ -391,10 +393,10 @@ namespace VELTELIX._3
         private void VerifyBarcodes(IBatch batch, bool internalCheck)
         {
             List<int> invalid = new List<int>();
-            // Document numbers are taken as running from FirstDocumentNumber up to DocumentCount
-            // inclusive, and each barcode is read at m_ActiveBarcodeIndex, so this check expects
+            // Document numbers run from FirstDocumentNumber through DocumentCount documents, and
+            // each barcode is read at m_ActiveBarcodeIndex, so this check expects
             // StartRelease to have found a barcode field.
-            for (int i = batch.FirstDocumentNumber; i <= batch.DocumentCount; ++i)
+            for (int i = batch.FirstDocumentNumber; i < batch.FirstDocumentNumber + batch.DocumentCount; ++i)
             {
                 IDocument doc = batch.GetDocument(i);
                 string barcode = doc.GetIndexDataValue(m_ActiveBarcodeIndex);

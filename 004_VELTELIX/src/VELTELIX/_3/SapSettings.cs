@@ -153,7 +153,7 @@ namespace VELTELIX._3
             
             // The dialog works on copies of the current values, so cancelling leaves this object
             // unchanged.
-            var dlg = new SetupDialog(exporters, job, releaseData, licenseData)
+            using (var dlg = new SetupDialog(exporters, job, releaseData, licenseData)
             {
                 TabPageIndex = TabPageIndex, 
                 ClientNumber = ClientNumber,
@@ -174,7 +174,7 @@ namespace VELTELIX._3
                 EarlyBarcode = EarlyBarcode,
                 CheckExternalBarcode = CheckExternalBarcode,
                 DocumentType = DocumentType
-            };
+            })
             // Only OK copies the edits back; any other result discards them. Saving to the stream
             // is left to the caller through Serialize.
             if (DialogResult.OK == dlg.ShowDialog())

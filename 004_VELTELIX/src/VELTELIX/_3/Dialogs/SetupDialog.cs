@@ -295,7 +295,8 @@ namespace VELTELIX._3.Dialogs
                     // Expired events then refresh the caption and button.
                     if (!GALRANIA.Common.ExportConnectorSettings.Instance.IsActivated || GALRANIA.Common.ExportConnectorSettings.Instance.IsExpiring)
                     {
-                        new GALRANIA.Common.ActivationDialog(m_LicenseData){ActivationCode = GALRANIA.Common.ExportConnectorSettings.Instance.ActivationCode}.ShowDialog();
+                        using (var activation = new GALRANIA.Common.ActivationDialog(m_LicenseData){ActivationCode = GALRANIA.Common.ExportConnectorSettings.Instance.ActivationCode})
+                            activation.ShowDialog();
                     }
                 }
             }
@@ -366,10 +367,13 @@ namespace VELTELIX._3.Dialogs
                 }
 
                 // This warning appears only after validation has passed; the result is set to OK
-                // once it is dismissed.
+                // once it is answered Yes, and No keeps the dialog open.
                 if (Log)
                 {
-                    _ = XtraMessageBox.Show(string.Format("Logging is enabled.\r\n\r\nThe communication information will be saved in:\r\n{0}\r\n\r\nThis option should only be used temporarily during testing.\r\n\r\nDo you want to continue?", ExportConnector.LogDirectory), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    if (DialogResult.Yes != XtraMessageBox.Show(string.Format("Logging is enabled.\r\n\r\nThe communication information will be saved in:\r\n{0}\r\n\r\nThis option should only be used temporarily during testing.\r\n\r\nDo you want to continue?", ExportConnector.LogDirectory), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1))
+                    {
+                        return;
+                    }
                 }
 
                 DialogResult = DialogResult.OK;
