@@ -25,8 +25,8 @@ namespace ArchiveLinkAPI
         public long ResponseContentLength { get; set; }
         public string CharacterSet { get; set; }
         /// <summary>
-        /// Only set when the reply declares a positive length; otherwise it stays null and
-        /// getContentString returns an empty string without reading.
+        /// Set unless the reply declares a length of 0; then it stays null and getContentString
+        /// returns an empty string without reading.
         /// </summary>
         public Stream ResponseStream { get; private set; }
 
@@ -65,8 +65,9 @@ namespace ArchiveLinkAPI
             ResponseContentLength = wr.ContentLength;
             CharacterSet = wr.CharacterSet;
 
-            // A length of -1 means the server sent no Content-Length, and then no stream is kept.
-            if (ResponseContentLength > 0)
+            // A length of -1 means the server sent no Content-Length (a chunked reply); its stream
+            // is kept too.
+            if (ResponseContentLength != 0)
             {
                 ResponseStream = wr.GetResponseStream();
             }
@@ -115,23 +116,33 @@ namespace ArchiveLinkAPI
 
         public string getContentString()
         {
-            if (ResponseContentLength <= 0)
+            if (ResponseContentLength == 0)
                 return string.Empty;
 
             // Sizes the buffer from the declared length and loops because Read may return fewer
-            // bytes than asked; if the stream ends early the rest of the buffer stays zero.
-            byte[] barray = new byte[ResponseContentLength];
-            int offset = 0;
-            int read;
-            while (offset < barray.Length && (read = ResponseStream.Read(barray, offset, barray.Length - offset)) > 0)
-                offset += read;
+            // bytes than asked; if the stream ends early the rest of the buffer stays zero. A reply
+            // without a declared length is read to its end.
+            byte[] barray;
+            if (ResponseContentLength < 0)
+            {
+                MemoryStream content = new MemoryStream();
+                ResponseStream.CopyTo(content);
+                barray = content.ToArray();
+            }
+            else
+            {
+                barray = new byte[ResponseContentLength];
+                int offset = 0;
+                int read;
+                while (offset < barray.Length && (read = ResponseStream.Read(barray, offset, barray.Length - offset)) > 0)
+                    offset += read;
+            }
             // Closing gives the connection back; Mono keeps it busy until then.
             ResponseStream.Close();
 
-            // A string length is never negative, so this branch never runs and the content is
-            // always decoded as UTF-8.
-            if (ResponseEncoding != null && ResponseEncoding.Length < 0)
-                return Encoding.GetEncoding(ResponseEncoding).GetString(barray);
+            // Content is decoded in the charset that its content type declares, else as UTF-8.
+            if (ResponseContentType != null && ResponseContentType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase) >= 0)
+                return Encoding.GetEncoding(CharacterSet).GetString(barray);
 
             return Encoding.UTF8.GetString(barray);
         }
