@@ -32,10 +32,10 @@ namespace ArchiveLinkAPI
 
         public string URL { get; internal set; }
 
-        internal AlCommandResult(string Cmd, string uRL)
+        internal AlCommandResult(string Cmd, string url)
         {
             CommandName = Cmd;
-            URL = uRL;
+            URL = url;
         }
 
         public override string ToString()
@@ -75,11 +75,9 @@ namespace ArchiveLinkAPI
             // save the response headers
             if (wr.Headers != null)
             {
-                WebHeaderCollection obj = wr.Headers;
-                string[] allKeys = obj.AllKeys;
-                foreach (string key in allKeys)
+                foreach (string key in wr.Headers.AllKeys)
                 {
-                    ResponseHeaderCollection.Add(key, obj[key]);
+                    ResponseHeaderCollection.Add(key, wr.Headers[key]);
                 }
             }
         }

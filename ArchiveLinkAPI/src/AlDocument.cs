@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using ArchiveLinkAPI;
 using HttpMultipartParser;
 
 namespace ArchiveLinkAPI
