@@ -84,7 +84,7 @@ namespace VELTELIX._3
                     // images still passes.
                     if (MaxiDocuments < batch.DocumentCount || MaxiPages < Utilities.BatchPageCount(batch))
                     {
-                        demo = string.Format($"You are currently running in demonstration mode, only batches containing up to {MaxiDocuments} documents or a total of {MaxiPages} images can be exported." + Environment.NewLine + "Please delete some documents or images and try again.");
+                        demo = $"You are currently running in demonstration mode, only batches containing up to {MaxiDocuments} documents or a total of {MaxiPages} images can be exported." + Environment.NewLine + "Please delete some documents or images and try again.";
                         ctn = string.IsNullOrEmpty(ExportConnectorSettings.Instance.ExpressId) ? "" : Environment.NewLine + "To switch the selected export connector to production mode, click 'Activate...' in the export setup dialog.";
                         throw new Exception(warn + demo + ctn);
                     }

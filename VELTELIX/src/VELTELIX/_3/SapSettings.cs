@@ -117,7 +117,7 @@ namespace VELTELIX._3
             {
                 // Version marker read first by the constructor; it must stay 0 while the field
                 // layout below is unchanged.
-                s.Write((int) 0);
+                s.Write(0);
                 s.Write(TabPageIndex);
                 s.Write(ClientNumber);
                 s.Write(Log);

@@ -35,11 +35,11 @@ namespace VELTELIX._3.Dialogs
         {
             set
             {
-                foreach (GALRANIA.Common.FileType value_ in m_FileType)
+                foreach (GALRANIA.Common.FileType fileType in m_FileType)
                 {
-                    if (value == value_.Id)
+                    if (value == fileType.Id)
                     {
-                        lstFileType.SelectedItem = value_;
+                        lstFileType.SelectedItem = fileType;
                         break;
                     }
                 }

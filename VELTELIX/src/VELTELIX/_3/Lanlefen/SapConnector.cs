@@ -36,26 +36,26 @@ namespace VELTELIX._3.Lanlefen
 		/// </summary>
 		internal static void SendCertificate(bool log, string clientNumber, string userName, string password, string serverName, int systemNumber, string gatewayHost, string gatewayService, string language, string repository)
 		{
-			SAPOle m_SapOle = new SAPOle();
+			SAPOle sap = new SAPOle();
 			try
 			{
-				SetOptions(m_SapOle, log);
+				SetOptions(sap, log);
 
-				int retVal = m_SapOle.ConnectionOpen(clientNumber, userName, password, serverName, systemNumber, gatewayHost, gatewayService, language);
+				int retVal = sap.ConnectionOpen(clientNumber, userName, password, serverName, systemNumber, gatewayHost, gatewayService, language);
 				if (retVal < 0)
 				{
-					throw new System.Exception("Connection to SAP failed:\r\n" + m_SapOle.GetLastErrorMsg());
+					throw new System.Exception("Connection to SAP failed:\r\n" + sap.GetLastErrorMsg());
 				}
 
-				retVal = m_SapOle.SendCertificate(repository);
+				retVal = sap.SendCertificate(repository);
 				if (retVal < 0)
 				{
-					throw new System.Exception("Send certificate failed:\r\n" + m_SapOle.GetLastErrorMsg());
+					throw new System.Exception("Send certificate failed:\r\n" + sap.GetLastErrorMsg());
 				}
 			}
 			finally
 			{
-				m_SapOle.ConnectionClose();
+				sap.ConnectionClose();
 			}
 		}
 
